@@ -51,6 +51,7 @@ namespace RoseUnitTest
             pu.Title = "Number";
             pu.MeasureType = MeasureType.Integer;
             bool Result = pu.Save(ref se);
+            Assert.IsTrue(Result);
         }
 
         [TestMethod]
