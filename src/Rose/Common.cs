@@ -19,7 +19,7 @@ namespace Rose.Common.BusinessLayer
             {
                 using var connection = Database.Open();
                 using var transaction = connection.BeginTransaction();
-                var columns = GetType().GetProperties().Where(p => p.DeclaringType == GetType() && p.CanWrite).Select(p => p.Name);
+                var columns = GetType().GetProperties().Where(p => p.DeclaringType == GetType() && p.CanWrite).Select(p => p.Name).ToList();
                 ID = connection.ExecuteScalar<int>($"INSERT INTO {GetType().Name}({string.Join(", ", columns)}) VALUES(@{string.Join(", @", columns)}) RETURNING ID", this, transaction);
                 SaveDetails(connection);
                 transaction.Commit();
