@@ -14,10 +14,10 @@ namespace RosePrcUnitTest
             TimeReportManager tmanager = new TimeReportManager();
             // The list holds the task IDs whose planned times are reported; no assertion follows,
             // so the test fails only if the call throws.
-            List<int> guids = new List<int>(){
+            List<int> taskIds = new List<int>(){
                 2040,1907,1908
             };
-            var ob = tmanager.PlannedTimeReport(guids);
+            var report = tmanager.PlannedTimeReport(taskIds);
         }
     }
 }
