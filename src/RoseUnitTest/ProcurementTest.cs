@@ -59,12 +59,12 @@ namespace RoseUnitTest
         {
             var pm = new ProcurementManager();
             List<ServerError> se = new List<ServerError>();
-            var pu = pm.MakeItemInstance();
-            pu.Title = "Test";
+            var pi = pm.MakeItemInstance();
+            pi.Title = "Test";
             // Unit of measure ID 1 must already exist for the item to save.
-            pu.UnitOfMeasureID = 1;
-            pu.Description = "Description";
-            bool Result = pu.Save(ref se);
+            pi.UnitOfMeasureID = 1;
+            pi.Description = "Description";
+            bool Result = pi.Save(ref se);
         }
     }
 }
